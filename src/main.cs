@@ -972,21 +972,18 @@ namespace sysadmintools
         {
             Process.Start("net.exe","user " + QuoteArgument(username.Text) + " " + QuoteArgument(newcode.Text));
             result.Text = "操作成功";
-            result.Text = " ";
         }
 
         private void newuser_Click(object sender, EventArgs e)
         {
             Process.Start("net.exe","user " + QuoteArgument(username.Text) + " " + QuoteArgument(newcode.Text) + " /add");
             result.Text = "操作成功";
-            result.Text = " ";
         }
 
         private void dropuser_Click(object sender, EventArgs e)
         {
             Process.Start("net.exe","user " + QuoteArgument(username.Text) + " /delete");
             result.Text = "操作成功";
-            result.Text = " ";
         }
 
         private void urlok_Click(object sender, EventArgs e)
