@@ -16,7 +16,7 @@ namespace sysadmintools.Tests
 	[TestFixture]
 	public class MainTests
 	{
-		const string VersionKey = @"HKEY_LOCAL_MACHINE\SOFTWARE\Microsoft\Windows NT\CurrentVersion";
+		const string VersionKey = @"SOFTWARE\Microsoft\Windows NT\CurrentVersion";
 		main form;
 		string log;
 		int linesRead;
@@ -41,14 +41,13 @@ namespace sysadmintools.Tests
 
 		void Start(string version)
 		{
-			if (version == null)
-				using (RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows NT\CurrentVersion", true))
-				{
-					if (key != null)
-						key.DeleteValue("CurrentVersion", false);
-				}
-			else
-				Registry.SetValue(VersionKey, "CurrentVersion", version);
+			using (RegistryKey key = Registry.LocalMachine.CreateSubKey(VersionKey))
+			{
+				if (version == null)
+					key.DeleteValue("CurrentVersion", false);
+				else
+					key.SetValue("CurrentVersion", version);
+			}
 			form = new main();
 			form.Show();
 			Application.DoEvents();
