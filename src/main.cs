@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.Globalization;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Microsoft.Win32;
 
@@ -93,14 +94,16 @@ namespace sysadmintools
 		/// </summary>
 		protected override void Dispose( bool disposing )
 		{
-			// The components container owns the tray icon and its menu, so disposing it also
-			// removes the icon from the notification area.
+			// The components container owns the tray icon's menu. The tray icon is disposed on
+			// its own as well, which removes it from the notification area even where
+			// NotifyIcon(IContainer) does not add the icon to the container (Mono).
 			if( disposing )
 			{
 				if (components != null) 
 				{
 					components.Dispose();
 				}
+				notifyIcon1.Dispose();
 			}
 			base.Dispose( disposing );
 		}
@@ -857,8 +860,10 @@ namespace sysadmintools
         private static string QuoteArgument(string value)
         {
             // Wraps the value in double quotes and escapes embedded quotes with a backslash, so a
-            // name with spaces stays one argument. For example, ab"c becomes "ab\"c".
-            return "\"" + value.Replace("\"", "\\\"") + "\"";
+            // name with spaces stays one argument. Backslashes before a quote or at the end are
+            // doubled, so they stay literal. For example, ab"c becomes "ab\"c" and ab\ becomes "ab\\".
+            value = Regex.Replace(value, @"(\\*)""", @"$1$1\""");
+            return "\"" + Regex.Replace(value, @"(\\+)$", "$1$1") + "\"";
         }
 
         private void button1_Click(object sender, EventArgs e)
@@ -999,8 +1004,10 @@ namespace sysadmintools
 
         private void viewprog_Click(object sender, EventArgs e)
         {
-            openFileDialog1.ShowDialog();
-            progname.Text = openFileDialog1.FileName;
+            if(openFileDialog1.ShowDialog() == DialogResult.OK)
+            {
+                progname.Text = openFileDialog1.FileName;
+            }
         }
 
         private void 退出XToolStripMenuItem_Click(object sender, EventArgs e)

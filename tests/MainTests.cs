@@ -119,11 +119,15 @@ namespace sysadmintools.Tests
 		}
 
 		[Test]
-		public void ExitClosesTheForm()
+		public void ExitClosesTheFormAndDisposesTheTrayIcon()
 		{
 			Start(null);
+			bool iconDisposed = false;
+			FieldInfo icon = typeof(main).GetField("notifyIcon1", BindingFlags.NonPublic | BindingFlags.Instance);
+			((NotifyIcon)icon.GetValue(form)).Disposed += delegate { iconDisposed = true; };
 			Tray("退出XToolStripMenuItem");
 			Assert.IsTrue(form.IsDisposed);
+			Assert.IsTrue(iconDisposed, "the tray icon was not disposed");
 		}
 
 		[Test]
