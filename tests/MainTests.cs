@@ -73,10 +73,14 @@ namespace sysadmintools.Tests
 			b.PerformClick();
 		}
 
+		T Field<T>(string name)
+		{
+			return (T)typeof(main).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+		}
+
 		void Tray(string item)
 		{
-			FieldInfo field = typeof(main).GetField(item, BindingFlags.NonPublic | BindingFlags.Instance);
-			((ToolStripMenuItem)field.GetValue(form)).PerformClick();
+			Field<ToolStripMenuItem>(item).PerformClick();
 		}
 
 		string NextLine()
@@ -123,8 +127,7 @@ namespace sysadmintools.Tests
 		{
 			Start(null);
 			bool iconDisposed = false;
-			FieldInfo icon = typeof(main).GetField("notifyIcon1", BindingFlags.NonPublic | BindingFlags.Instance);
-			((NotifyIcon)icon.GetValue(form)).Disposed += delegate { iconDisposed = true; };
+			Field<NotifyIcon>("notifyIcon1").Disposed += delegate { iconDisposed = true; };
 			Tray("退出XToolStripMenuItem");
 			Assert.IsTrue(form.IsDisposed);
 			Assert.IsTrue(iconDisposed, "the tray icon was not disposed");
