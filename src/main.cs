@@ -803,7 +803,7 @@ namespace sysadmintools
             this.minbutton.TabIndex = 2;
             this.minbutton.Text = "最小化到通知栏(&M)";
             this.minbutton.UseVisualStyleBackColor = true;
-            this.minbutton.Click += new System.EventHandler(this.button1_Click);
+            this.minbutton.Click += new System.EventHandler(this.minbutton_Click);
             // 
             // openFileDialog1
             // 
@@ -866,7 +866,7 @@ namespace sysadmintools
             return "\"" + Regex.Replace(value, @"(\\+)$", "$1$1") + "\"";
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void minbutton_Click(object sender, EventArgs e)
         {
             // Hiding rather than closing keeps the tray icon alive, and the menu item or a
             // double-click restores the window.
